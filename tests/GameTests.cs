@@ -1,0 +1,86 @@
+using System;
+using System.IO;
+using GoogleMobileAds.Api;
+using GoogleMobileAds.Common;
+using Xunit;
+
+public class GameTests {
+
+	readonly StringWriter log = new StringWriter ();
+
+	public GameTests () {
+		Console.SetOut (log);
+		Scene.Load ();
+	}
+
+	string Play (params string[] lines) {
+		string shown = null;
+		foreach (string line in lines) {
+			shown = Scene.Play (line);
+		}
+		return shown;
+	}
+
+	[Fact]
+	public void SelectWrapsBothWays () {
+		Assert.Equal ("select item6", Play ("SelectPRO.SwitchLeft"));
+		Assert.Equal ("select item1", Play ("SelectPRO.SwitchRight"));
+	}
+
+	[Fact]
+	public void OpenShowsTheBrowsedOrFixedSet () {
+		Assert.Equal ("game set2-1 next", Play ("SelectPRO.SwitchRight", "SelectPRO.Load"));
+		Assert.Equal ("game set3-1 next", Play ("SelectPRO.Close", "SelectPRO.Open3"));
+	}
+
+	[Fact]
+	public void StepsShowSaveOnlyOnTheLastPicture () {
+		Assert.Equal ("game set1-3 prev save", Play ("SelectPRO.Open1", "PictureManager.NextSlide", "PictureManager.NextSlide"));
+		Assert.Equal ("game set1-2 prev next", Play ("PictureManager.PrevSlide"));
+		Assert.Equal ("game set1-1 next", Play ("PictureManager.PrevSlide"));
+	}
+
+	[Fact]
+	public void CloseReturnsToTheBrowsedItem () {
+		Assert.Equal ("select item6", Play ("SelectPRO.SwitchLeft", "SelectPRO.Load", "SelectPRO.Close"));
+	}
+
+	[Fact]
+	public void StepsReloadTheBannerAndTheLastShowsTheInterstitial () {
+		Play ("SelectPRO.Open1", "PictureManager.NextSlide");
+		Assert.Contains ("DestroyBannerView\nCreateBannerView test-banner 320x50 Bottom\nLoadAd\nAdLoaded test-banner", log.ToString ());
+		Assert.DoesNotContain ("ShowInterstitial", log.ToString ());
+		Play ("PictureManager.NextSlide");
+		Assert.Contains ("AdOpened\nAdClosing\nAdClosed\nDestroyInterstitial\nCreateInterstitialAd test-interstitial\nLoadAd\nAdLoaded", log.ToString ());
+	}
+
+	[Fact]
+	public void AnEmptyAdUnitIdFailsToLoad () {
+		string message = null;
+		BannerView banner = new BannerView ("", AdSize.Banner, AdPosition.Top);
+		banner.AdFailedToLoad += (sender, text) => message = text;
+		banner.LoadAd (new AdRequest ());
+		Assert.Equal ("No ad unit id", message);
+	}
+
+	class Handler : IInAppPurchaseHandler {
+		public string AndroidPublicKey { get { return "key"; } }
+
+		public bool IsValidPurchase (string sku) {
+			return sku == "coins";
+		}
+
+		public void OnInAppPurchaseFinished (IInAppPurchaseResult result) {
+			result.FinishPurchase ();
+		}
+	}
+
+	[Fact]
+	public void OnlyAValidPurchaseIsFinished () {
+		new InterstitialAd ("test-interstitial").SetInAppPurchaseHandler (new Handler ());
+		AdsClient.finishedPurchases.Clear ();
+		AdsClient.Purchase ("gems");
+		AdsClient.Purchase ("coins");
+		Assert.Equal (new[] { "coins" }, AdsClient.finishedPurchases);
+	}
+}
