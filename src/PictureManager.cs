@@ -106,6 +106,7 @@ public class PictureManager : MonoBehaviour {
 		SetCurrentSprite ();
 		nextButton.SetActive (true);
 		prevButton.SetActive (false);
+		saveButton.SetActive (false);
 	}
 
 	/// <summary>

@@ -38,6 +38,7 @@ public class GameTests {
 		Assert.Equal ("game set1-3 prev save", Play ("SelectPRO.Open1", "PictureManager.NextSlide", "PictureManager.NextSlide"));
 		Assert.Equal ("game set1-2 prev next", Play ("PictureManager.PrevSlide"));
 		Assert.Equal ("game set1-1 next", Play ("PictureManager.PrevSlide"));
+		Assert.Equal ("game set2-1 next", Play ("PictureManager.NextSlide", "PictureManager.NextSlide", "SelectPRO.Close", "SelectPRO.Open2"));
 	}
 
 	[Fact]
