@@ -2,6 +2,7 @@
 // of standard input ("SelectPRO.SwitchRight" clicks, "touch X Y" holds the mouse, "wait S").
 using System;
 using System.Globalization;
+using System.IO;
 using System.Linq;
 using UnityEngine;
 
@@ -12,15 +13,16 @@ public static class Scene {
 
 	public static void Load () {
 		Player.Clear ();
-		Screen.width = 64;
-		Screen.height = 48;
+		UnityEngine.Screen.width = 64;
+		UnityEngine.Screen.height = 48;
+		Application.persistentDataPath = Directory.CreateDirectory (Path.Combine (Path.GetTempPath (), "drawings")).FullName;
 		select = new GameObject ("SelectPRO").AddComponent<SelectPRO> ();
 		select.selectContainer = new GameObject ("select");
 		select.gameContainer = new GameObject ("game");
 		select.items = Enumerable.Range (1, 6).Select (i => Hidden ("item" + i)).ToArray ();
 		pictures = new GameObject ("PictureManager").AddComponent<PictureManager> ();
 		pictures.questionImage = new GameObject ("question").AddComponent<UITexture> ();
-		pictures.drawTexture = new Texture2D (Screen.width, Screen.height);
+		pictures.drawTexture = new Texture2D (64, 48);
 		pictures.prevButton = new GameObject ("prev");
 		pictures.nextButton = new GameObject ("next");
 		pictures.saveButton = new GameObject ("save");
@@ -33,6 +35,9 @@ public static class Scene {
 		GamePRO game = new GameObject ("GamePRO").AddComponent<GamePRO> ();
 		game.bannerId = "test-banner";
 		game.interstitialId = "test-interstitial";
+		game.toastPrefab = Hidden ("toast");
+		game.toastPrefab.AddComponent<UILabel> ();
+		game.toastPrefab.AddComponent<Toast> ();
 		Player.Frame (0);
 	}
 
@@ -46,12 +51,13 @@ public static class Scene {
 		return Enumerable.Range (1, count).Select (k => new Texture2D (1, 1) { name = "set" + set + "-" + k }).ToArray ();
 	}
 
-	public static string Play (string line) {
+	public static void Play (string line) {
 		string[] words = line.Split (' ');
 		float seconds = 0;
 		Input.mouseHeld = false;
 		if (words [0] == "touch") {
 			Input.mouseHeld = true;
+			Input.mousePosition = new Vector3 (float.Parse (words [1]), float.Parse (words [2]), 0);
 		} else if (words [0] == "wait") {
 			seconds = float.Parse (words [1], CultureInfo.InvariantCulture);
 		} else {
@@ -60,10 +66,18 @@ public static class Scene {
 			receiver.SendMessage (target [1]);
 		}
 		Player.Frame (seconds);
-		return Show ();
 	}
 
 	public static string Show () {
+		string shown = Screen () + ", " + pictures.drawTexture.pixels.Count (p => p.a > 0) + " drawn";
+		foreach (Toast toast in Player.Live ().OfType<Toast> ()) {
+			UILabel label = toast.GetComponent<UILabel> ();
+			shown += ", toast " + label.text + " " + label.alpha.ToString ("0.00", CultureInfo.InvariantCulture);
+		}
+		return shown;
+	}
+
+	public static string Screen () {
 		if (select.selectContainer.activeSelf) {
 			return "select " + select.items.First (i => i.activeSelf).name;
 		}
@@ -78,7 +92,8 @@ public static class Program {
 		Scene.Load ();
 		string line;
 		while ((line = Console.ReadLine ()) != null) {
-			Console.WriteLine ("> " + line + ": " + Scene.Play (line));
+			Scene.Play (line);
+			Console.WriteLine ("> " + line + ": " + Scene.Show ());
 		}
 	}
 }

@@ -2,8 +2,10 @@
 // player's frame (Awake, Start, Update and SendMessage reach private methods by reflection).
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
+using StbImageWriteSharp;
 
 namespace UnityEngine {
 
@@ -13,6 +15,20 @@ namespace UnityEngine {
 
 		public static void Destroy (Object obj) {
 			obj.destroyed = true;
+		}
+
+		/// <summary>
+		/// The copy is active and starts on the next frame.
+		/// </summary>
+		public static GameObject Instantiate (GameObject original) {
+			GameObject copy = new GameObject (original.name);
+			foreach (Component component in original.components) {
+				Component clone = (Component)component.MemberwiseClone ();
+				clone.gameObject = copy;
+				clone.awoken = clone.started = false;
+				copy.components.Add (clone);
+			}
+			return copy;
 		}
 	}
 
@@ -105,6 +121,23 @@ namespace UnityEngine {
 
 	public struct Color {
 		public float r, g, b, a;
+
+		public Color (float r, float g, float b, float a) {
+			this.r = r;
+			this.g = g;
+			this.b = b;
+			this.a = a;
+		}
+	}
+
+	public struct Vector3 {
+		public float x, y, z;
+
+		public Vector3 (float x, float y, float z) {
+			this.x = x;
+			this.y = y;
+			this.z = z;
+		}
 	}
 
 	public struct Rect {
@@ -120,11 +153,16 @@ namespace UnityEngine {
 
 	public class Texture2D : Object {
 		internal Color[] pixels;
-		private int w;
+		public int width, height;
 
 		public Texture2D (int width, int height) {
-			w = width;
+			this.width = width;
+			this.height = height;
 			pixels = new Color[width * height];
+		}
+
+		public void SetPixel (int x, int y, Color color) {
+			pixels [y * width + x] = color;
 		}
 
 		/// <summary>
@@ -132,7 +170,7 @@ namespace UnityEngine {
 		/// </summary>
 		public void SetPixels (int x, int y, int blockWidth, int blockHeight, Color[] colors) {
 			for (int row = 0; row < blockHeight; row++) {
-				Array.Copy (colors, row * blockWidth, pixels, (y + row) * w + x, blockWidth);
+				Array.Copy (colors, row * blockWidth, pixels, (y + row) * width + x, blockWidth);
 			}
 		}
 
@@ -140,6 +178,20 @@ namespace UnityEngine {
 		/// Unity uploads the pixels to the GPU here; the stand-in has none.
 		/// </summary>
 		public void Apply () {
+		}
+
+		public byte[] EncodeToPNG () {
+			byte[] rgba = new byte[pixels.Length * 4];
+			for (int i = 0; i < pixels.Length; i++) {
+				Color color = pixels [(height - 1 - i / width) * width + i % width];
+				float[] channels = { color.r, color.g, color.b, color.a };
+				for (int c = 0; c < 4; c++) {
+					rgba [i * 4 + c] = (byte)Math.Round (Math.Clamp (channels [c], 0, 1) * 255);
+				}
+			}
+			MemoryStream png = new MemoryStream ();
+			new ImageWriter ().WritePng (rgba, width, height, ColorComponents.RedGreenBlueAlpha, png);
+			return png.ToArray ();
 		}
 	}
 
@@ -153,10 +205,15 @@ namespace UnityEngine {
 
 	public static class Input {
 		internal static bool mouseHeld;
+		public static Vector3 mousePosition;
 
 		public static bool GetMouseButton (int button) {
 			return button == 0 && mouseHeld;
 		}
+	}
+
+	public static class Application {
+		public static string persistentDataPath;
 	}
 
 	public static class Debug {

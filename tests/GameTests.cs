@@ -1,7 +1,10 @@
 using System;
 using System.IO;
+using System.Linq;
 using GoogleMobileAds.Api;
 using GoogleMobileAds.Common;
+using StbImageSharp;
+using UnityEngine;
 using Xunit;
 
 public class GameTests {
@@ -11,12 +14,14 @@ public class GameTests {
 	public GameTests () {
 		Console.SetOut (log);
 		Scene.Load ();
+		Application.persistentDataPath = Directory.CreateTempSubdirectory ().FullName;
 	}
 
 	string Play (params string[] lines) {
 		string shown = null;
 		foreach (string line in lines) {
-			shown = Scene.Play (line);
+			Scene.Play (line);
+			shown = Scene.Screen ();
 		}
 		return shown;
 	}
@@ -83,5 +88,40 @@ public class GameTests {
 		AdsClient.Purchase ("gems");
 		AdsClient.Purchase ("coins");
 		Assert.Equal (new[] { "coins" }, AdsClient.finishedPurchases);
+	}
+
+	int Drawn () {
+		return Scene.pictures.drawTexture.pixels.Count (p => p.a > 0);
+	}
+
+	[Fact]
+	public void TouchesDrawOnlyInAnOpenSet () {
+		Play ("SelectPRO.Open1", "touch 10 10");
+		Assert.Equal (16, Drawn ());
+		Play ("touch 0 0");
+		Assert.Equal (20, Drawn ());
+		Play ("SelectPRO.Close", "touch 40 40");
+		Assert.Equal (20, Drawn ());
+		Play ("SelectPRO.Open2");
+		Assert.Equal (0, Drawn ());
+	}
+
+	[Fact]
+	public void SaveWritesTheLayerAsPngAndShowsTheToast () {
+		Play ("SelectPRO.Open1", "touch 10 5", "GamePRO.Save");
+		ImageResult image = ImageResult.FromMemory (File.ReadAllBytes (Directory.GetFiles (Application.persistentDataPath).Single ()));
+		Assert.Equal (16, Enumerable.Range (0, 64 * 48).Count (i => image.Data [i * 4 + 3] == 255));
+		Assert.Equal (255, image.Data [((47 - 5) * 64 + 10) * 4 + 3]);
+		Assert.EndsWith ("toast Saved 1.00", Scene.Show ());
+	}
+
+	[Fact]
+	public void ToastFadesAndGoesOnATouch () {
+		Play ("GamePRO.Save", "wait 0.25");
+		Assert.EndsWith ("toast Saved 0.75", Scene.Show ());
+		Play ("wait 0.75");
+		Assert.DoesNotContain ("toast", Scene.Show ());
+		Play ("GamePRO.Save", "touch 1 1");
+		Assert.DoesNotContain ("toast", Scene.Show ());
 	}
 }
