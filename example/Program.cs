@@ -22,7 +22,7 @@ public static class Scene {
 		select.items = Enumerable.Range (1, 6).Select (i => Hidden ("item" + i)).ToArray ();
 		pictures = new GameObject ("PictureManager").AddComponent<PictureManager> ();
 		pictures.questionImage = new GameObject ("question").AddComponent<UITexture> ();
-		pictures.drawTexture = new Texture2D (64, 48);
+		pictures.drawTexture = new Texture2D (UnityEngine.Screen.width, UnityEngine.Screen.height);
 		pictures.prevButton = new GameObject ("prev");
 		pictures.nextButton = new GameObject ("next");
 		pictures.saveButton = new GameObject ("save");
