@@ -110,8 +110,8 @@ public class GameTests {
 	public void SaveWritesTheLayerAsPngAndShowsTheToast () {
 		Play ("SelectPRO.Open1", "touch 10 5", "GamePRO.Save");
 		ImageResult image = ImageResult.FromMemory (File.ReadAllBytes (Directory.GetFiles (Application.persistentDataPath).Single ()));
-		Assert.Equal (16, Enumerable.Range (0, 64 * 48).Count (i => image.Data [i * 4 + 3] == 255));
-		Assert.Equal (255, image.Data [((47 - 5) * 64 + 10) * 4 + 3]);
+		Assert.Equal (16, Enumerable.Range (0, Screen.width * Screen.height).Count (i => image.Data [i * 4 + 3] == 255));
+		Assert.Equal (255, image.Data [((Screen.height - 1 - 5) * Screen.width + 10) * 4 + 3]);
 		Assert.EndsWith ("toast Saved 1.00", Scene.Show ());
 	}
 
